@@ -10,7 +10,7 @@ public class SavePrefs : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        PlayerPrefs.SetInt("SampleUserKey", 25);
+        PlayerPrefs.SetInt("MaximDrariro", 25);
         PlayerPrefs.SetFloat("Sayansk", 1970.0f);
         PlayerPrefs.SetString("Frukt", "Abrikosik");
         PlayerPrefs.Save(); //Сохраняем сохранение
