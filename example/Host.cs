@@ -36,12 +36,20 @@ public static class Host
     static void Load(int index)
     {
         Engine.LoadScene(index);
-        Engine.Frame();
+        Frame();
+    }
+
+    /// <summary>
+    /// One frame; a scene that its end loads runs its first frame too, before the next command.
+    /// </summary>
+    static void Frame()
+    {
+        if (Engine.Frame()) Engine.Frame();
     }
 
     static void Run(float seconds)
     {
-        for (int frames = (int)Math.Round(seconds / 0.02f); frames > 0; frames--) Engine.Frame();
+        for (int frames = (int)Math.Round(seconds / 0.02f); frames > 0; frames--) Frame();
     }
 
     static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
@@ -54,10 +62,10 @@ public static class Host
         switch (words[0])
         {
             case "load": Load((int)Number(words[1])); break;
-            case "click": Call(words[1], words.Skip(2).Select(w => (object)(int)Number(w)).ToArray()); Engine.Frame(); break;
-            case "key": Input.Press(words[1]); Engine.Frame(); break;
+            case "click": Call(words[1], words.Skip(2).Select(w => (object)(int)Number(w)).ToArray()); Frame(); break;
+            case "key": Input.Press(words[1]); Frame(); break;
             case "hold": Input.SetAxis(words[1], Number(words[2])); Run(Number(words[3])); Input.SetAxis(words[1], 0); break;
-            case "tap": Input.Tap(Number(words[1]), Number(words[2])); Engine.Frame(); break;
+            case "tap": Input.Tap(Number(words[1]), Number(words[2])); Frame(); break;
             case "wait": Run(Number(words[1])); break;
             case "show": foreach (string shown in Show()) Console.WriteLine(shown); break;
             case "prefs": foreach (var pair in PlayerPrefs.All) Console.WriteLine(pair.Key + "=" + pair.Value); break;

@@ -36,6 +36,15 @@ public abstract class Play : IDisposable
         Host.Start();
     }
 
+    /// <summary>
+    /// Launches the game, chooses the hero in the menu and loads level 1.
+    /// </summary>
+    protected void Level(int hero, params string[] prefs)
+    {
+        Launch(prefs);
+        Do("click PanelsScript.CharactersMenu", "click CharactersManager.Hero0" + hero, "load 1");
+    }
+
     protected void Do(params string[] commands)
     {
         foreach (string command in commands) Host.Execute(command);

@@ -84,9 +84,9 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: Start, physics, taps, Update, InvokeRepeating, LateUpdate, Destroy, input,
-        /// scene load.
+        /// scene load. Tells whether a scene was loaded at its end.
         /// </summary>
-        public static void Frame()
+        public static bool Frame()
         {
             Time.deltaTime = 0.02f * Time.timeScale;
             Time.time += Time.deltaTime;
@@ -125,7 +125,9 @@ namespace UnityEngine
                 else if (entry.target is Component c && !(c is Transform)) { c.destroyed = true; c.gameObject.components.Remove(c); }
             }
             Input.EndFrame();
-            if (requested >= 0) LoadScene(requested);
+            if (requested < 0) return false;
+            LoadScene(requested);
+            return true;
         }
 
         static void DestroyObject(GameObject go)
