@@ -53,10 +53,14 @@ public abstract class Play : IDisposable
     /// <summary>
     /// Walks in steps of one frame until the check holds, at most for the given seconds.
     /// </summary>
-    protected void WalkUntil(int direction, Func<bool> done, float seconds = 30)
+    protected void WalkUntil(int direction, Func<bool> done) => Until("hold Horizontal " + direction + " 0.02", done);
+
+    protected void WaitUntil(Func<bool> done) => Until("wait 0.02", done);
+
+    void Until(string command, Func<bool> done)
     {
-        for (int frame = 0; frame < seconds * 50 && !done(); frame++) Do("hold Horizontal " + direction + " 0.02");
-        Assert.True(done(), "not reached walking " + direction);
+        for (int frame = 0; frame < 1500 && !done(); frame++) Do(command);
+        Assert.True(done(), "not reached: " + command);
     }
 
     protected string Output => output.ToString();
@@ -70,13 +74,16 @@ public abstract class Play : IDisposable
 
     protected bool Shown(string path) => Line(path) != null;
 
-    protected float X(string path) => Position(path, 1);
+    protected float X(string path) => Coordinate(Line(path), 1);
 
-    protected float Y(string path) => Position(path, 2);
+    protected float Y(string path) => Coordinate(Line(path), 2);
 
-    float Position(string path, int group)
+    /// <summary>
+    /// The x (group 1) or y (group 2) of a line that show printed.
+    /// </summary>
+    protected static float Coordinate(string line, int group)
     {
-        Match match = Regex.Match(Line(path), @"^\S+ \((-?[\d.]+), (-?[\d.]+)\)");
+        Match match = Regex.Match(line, @"^\S+ \((-?[\d.]+), (-?[\d.]+)\)");
         return float.Parse(match.Groups[group].Value, CultureInfo.InvariantCulture);
     }
 
