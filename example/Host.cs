@@ -20,7 +20,7 @@ public static class Host
         while ((line = Console.ReadLine()) != null)
         {
             try { Execute(line); }
-            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine("bad command: " + line); }
+            catch (Exception e) { Console.WriteLine("bad command: " + line + " (" + (e.InnerException ?? e).Message + ")"); }
         }
     }
 

@@ -17,6 +17,7 @@ public class LevelTests : Play
         Assert.False(Shown("Hero1") || Shown("Hero3") || Shown("MobileButtons/Hero1Buttons") || Shown("MobileButtons/Hero3Buttons"));
 
         WalkUntil(-1, () => !Shown("Hero2"));
+        Assert.Contains("event: Die", Output);
         Do("wait 0.04");
         Assert.False(Shown("Music"));
         Assert.Equal(1, Count("sound: lose"));
@@ -130,6 +131,7 @@ public class LevelTests : Play
         Level(1);
         Do("click Character.ReciveDamage", "wait 0.4");
         Assert.Equal(4, Hearts);
+        Assert.Contains("color=", Line("Diamond"));
         Do("hold Horizontal 1 2");
         Assert.Contains("text=\"6\"", Line("Score"));
         Assert.Equal(5, Hearts);
@@ -185,6 +187,16 @@ public class LevelTests : Play
         Assert.Contains("Toy" + toy.PadLeft(2, '0') + "=1", Saved);
         Do("click PanelsScript.OkButtonInSurprisesBar");
         Assert.Contains("text=\"2\"", Line("Canvas/LevelsPanel/LevelButtons/2/Number"));
+    }
+
+    [Fact]
+    public void J17_AnOlderLevelDoesNotUnlockAnother()
+    {
+        Level(1, "UnlockedLevel=3");
+        for (int tap = 0; tap < 9; tap++) Do("tap 62 2");
+        Assert.Contains("event: Open eggs", Output);
+        Assert.Contains("UnlockedLevel=3", Saved);
+        Assert.Equal(3, LevelManager.countUnlockedLevel);
     }
 
     [Fact]
