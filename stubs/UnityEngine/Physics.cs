@@ -76,7 +76,7 @@ namespace UnityEngine
 
         internal static GameObject ObjectAt(Vector2 point)
         {
-            return Colliders().FirstOrDefault(c => c.Min.x <= point.x && point.x <= c.Max.x && c.Min.y <= point.y && point.y <= c.Max.y)?.gameObject;
+            return OverlapCircleAll(point, 0).FirstOrDefault()?.gameObject;
         }
 
         /// <summary>
