@@ -333,6 +333,7 @@ public class Character : Unit
 			{
 				rb.AddForce(transform.up * jumpForce / 1f, ForceMode2D.Impulse);
 				waterJumpButton = true;
+				jumpAnimationlTimer = 1.0f;
 
 				// вызываем публичную переменную и запускаем серийный метод
 				audioObject.gameObject.GetComponent<AudioScript>().WaterJumpAudio();

@@ -51,7 +51,7 @@ public class Egg : MonoBehaviour
         spriteC1 = GetComponentInChildren<SpriteRenderer>();
         State = CharState.Idle;
 
-        if (starsCollect <= 5)
+        if (starsCollect <= 8)
         {
             randomIndex = Random.Range(0, 6);
         }

@@ -65,6 +65,7 @@ public class PanelsScript : MonoBehaviour //Class for menu panels
         charactersBar.SetActive(true);
         levelsBar.SetActive(false);
         surpriseBar.SetActive(false);
+        historyBar.SetActive(false);
         start = false;
     }
 

@@ -199,10 +199,12 @@ public class LevelTests : Play
         Assert.Equal(3, LevelManager.countUnlockedLevel);
     }
 
-    [Fact]
-    public void J17_WithFewStarsOnlyTheFirstSixToysCome()
+    [Theory]
+    [InlineData(2, 0)]
+    [InlineData(3, 2)]
+    public void J17_WithFewStarsOnlyTheFirstSixToysCome(int level2Stars, int level3Stars)
     {
-        Launch("LevelStars01=3", "LevelStars02=2");
+        Launch("LevelStars01=3", "LevelStars02=" + level2Stars, "LevelStars03=" + level3Stars);
         var toys = Enumerable.Range(0, 30).Select(_ =>
         {
             Do("load 1");

@@ -198,6 +198,10 @@ public class WorldTests : Play
         Assert.Contains("sound: waterJump", Output);
         Assert.DoesNotContain("sound: jump", Output);
         Assert.Contains("State=2", Line("Hero1"));
+        Do("wait 1");
+        Assert.Contains("State=0", Line("Hero1"));
+        Do("click Character.Jump", "wait 0.1");
+        Assert.Contains("State=2", Line("Hero1"));
 
         WalkUntil(1, () => X("Hero1") > 19.5f);
         Assert.Contains("drag=0 gravity=3", Line("Hero1"));
