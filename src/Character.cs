@@ -59,7 +59,7 @@ public class Character : Unit
 
 	// Выстрел
 	private bool reloading = true;
-	private float jumpAnimationlTimer = 1.0f;
+	private float jumpAnimationTimer = 1.0f;
 	private bool stopShoot;
 	private float shootTimer;
 	private bool damage = true;
@@ -333,7 +333,7 @@ public class Character : Unit
 			{
 				rb.AddForce(transform.up * jumpForce / 1f, ForceMode2D.Impulse);
 				waterJumpButton = true;
-				jumpAnimationlTimer = 1.0f;
+				jumpAnimationTimer = 1.0f;
 
 				// вызываем публичную переменную и запускаем серийный метод
 				audioObject.gameObject.GetComponent<AudioScript>().WaterJumpAudio();
@@ -357,8 +357,8 @@ public class Character : Unit
 		State = CharState.Jump;
 
 		// отсчитываем таймер анимации прыжка в воде
-		jumpAnimationlTimer -= Time.deltaTime;
-		if (jumpAnimationlTimer <= 0f)
+		jumpAnimationTimer -= Time.deltaTime;
+		if (jumpAnimationTimer <= 0f)
 		{
 			waterJumpButton = false;
 		}

@@ -9,7 +9,7 @@ public class Egg : MonoBehaviour
     public int inputNumber = 1;
     public Animator animatorSurprise;
 
-    private SpriteRenderer spriteC1;
+    private SpriteRenderer sprite;
     private Animator animator;
     private GameObject audioObject;
 
@@ -48,7 +48,7 @@ public class Egg : MonoBehaviour
             PlayerPrefs.GetInt("LevelStars19") + PlayerPrefs.GetInt("LevelStars20");
 
         animator = GetComponent<Animator>();
-        spriteC1 = GetComponentInChildren<SpriteRenderer>();
+        sprite = GetComponentInChildren<SpriteRenderer>();
         State = CharState.Idle;
 
         if (starsCollect <= 8)
