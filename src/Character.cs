@@ -210,7 +210,7 @@ public class Character : Unit
 			{
 				Vector3 pos = transform.position;
 				pos.y = pos.y + 1f;
-				Bubble newBub = Instantiate(bubble, pos, bubble.transform.rotation);
+				Instantiate(bubble, pos, bubble.transform.rotation);
 				bubbleTimer = 2f;
 			}
 		}
@@ -331,7 +331,7 @@ public class Character : Unit
 		{
 			if (isWater == true)
 			{
-				rb.AddForce(transform.up * jumpForce / 1f, ForceMode2D.Impulse);
+				rb.AddForce(transform.up * jumpForce, ForceMode2D.Impulse);
 				waterJumpButton = true;
 				jumpAnimationTimer = 1.0f;
 
@@ -567,7 +567,7 @@ public class Character : Unit
 		gameObject.GetComponentInChildren<SpriteRenderer>().color = Color.cyan;
 
 		Vector3 position = transform.position; position.y += 1.1f;
-		Arm newArm = Instantiate(arm, position, arm.transform.rotation);
+		Instantiate(arm, position, arm.transform.rotation);
 	}
 
 	// выключение супер способности

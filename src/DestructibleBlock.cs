@@ -31,7 +31,7 @@ public class DestructibleBlock : MonoBehaviour
 		explosion = Resources.Load<Explosion>("Explosion");
 
 		Vector3 pos = transform.position; pos.y = pos.y + 0.5f;
-		Explosion newExplosion = Instantiate(explosion, pos, explosion.transform.rotation);
+		Instantiate(explosion, pos, explosion.transform.rotation);
 
 		// шанс на выпадение монетки
 		if (randomIndex <= 1)
@@ -54,9 +54,7 @@ public class DestructibleBlock : MonoBehaviour
 		// загрузка криссталла из GameResource
 		coin = Resources.Load<Coin>("Coin");
 
-		Vector3 pos = transform.position;
-		pos.y = pos.y;
-		Coin newCoin = Instantiate(coin, pos, coin.transform.rotation);
+		Instantiate(coin, transform.position, coin.transform.rotation);
 	}
 
 	// когда сработал, появился алмаз
@@ -65,8 +63,6 @@ public class DestructibleBlock : MonoBehaviour
 		// загрузка алмаза из GameResource
 		diamond = Resources.Load<Diamond>("Diamond");
 
-		Vector3 pos = transform.position;
-		pos.y = pos.y;
-		Diamond newDiamond = Instantiate(diamond, pos, diamond.transform.rotation);
+		Instantiate(diamond, transform.position, diamond.transform.rotation);
 	}
 }

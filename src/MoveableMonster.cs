@@ -38,7 +38,7 @@ public class MoveableMonster : Monster
     private void Move()
     {
         //Проверка. Вдруг монстр зашел за препятствия.
-        Collider2D[] collider = (Physics2D.OverlapCircleAll(transform.position + transform.up * 0.5f + transform.right * direction.x * 0.5f, 0.1f));
+        Collider2D[] collider = Physics2D.OverlapCircleAll(transform.position + transform.up * 0.5f + transform.right * direction.x * 0.5f, 0.1f);
         //Проверка для тех, кто зашел за препятствия.
         if (collider.Length > 0)
         {
