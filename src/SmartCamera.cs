@@ -2,7 +2,8 @@
  * The main camera's script. SmartCameraTrigger hands it a level's bounds sprite; the limits of the
  * camera's centre are that sprite's box shrunk by half the view's height and width. Each
  * LateUpdate the camera moves to the active Character's x and y, clamped to the limits, keeping
- * its own z. Until a trigger sets limits, the camera follows without clamping.
+ * its own z. The Character is looked up once, and again only after it is gone. Until a trigger
+ * sets limits, the camera follows without clamping.
  */
 using UnityEngine;
 
@@ -10,6 +11,7 @@ public class SmartCamera : MonoBehaviour
 {
     private static bool limited; //Границы заданы
     private static Vector2 minPosition, maxPosition;
+    private Character character;
 
     private void Awake()
     {
@@ -29,7 +31,7 @@ public class SmartCamera : MonoBehaviour
 
     private void LateUpdate()
     {
-        Character character = FindObjectOfType<Character>();
+        if (!character) { character = FindObjectOfType<Character>(); }
         if (!character) { return; }
 
         Vector3 position = character.transform.position;
